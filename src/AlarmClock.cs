@@ -289,7 +289,7 @@ namespace AlarmClock
             // menuSetAlarm2
             // 
             this.menuSetAlarm2.Index = 4;
-            this.menuSetAlarm2.Text = "&Set Alaram";
+            this.menuSetAlarm2.Text = "&Set Alarm";
             this.menuSetAlarm2.Click += new System.EventHandler(this.menuSetAlarm_Click);
             // 
             // menuPreferences2
@@ -503,7 +503,7 @@ namespace AlarmClock
             // writes data to the disk so that alarm can be 
             // retrieved back
 
-            FileStream fs = new FileStream(Application.StartupPath + "\\AlarmClock.ini", FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(Application.StartupPath + "\\AlarmClock.ini", FileMode.Create);
             SoapFormatter sf = new SoapFormatter(null, new StreamingContext(StreamingContextStates.File));
 
             AlarmClockSettings o = new AlarmClockSettings

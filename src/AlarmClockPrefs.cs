@@ -300,7 +300,7 @@ namespace AlarmClock
         {
             if (_chimePath != null)
             {
-                this.openFileDialog1.InitialDirectory = _chimePath.Substring(0, _chimePath.LastIndexOf("\\"));
+                this.openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(_chimePath);
             }
             else
             {

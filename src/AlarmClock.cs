@@ -637,7 +637,7 @@ namespace AlarmClock
                 this._chimePath = ac.ChimePath;
 
 
-                RegistryKey rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+                RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
                 if (!ac.SystemStartUp)
                 {
                     rk.DeleteValue("AlarmClock", false);

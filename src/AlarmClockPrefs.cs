@@ -284,7 +284,7 @@ namespace AlarmClock
                 this.showMessage.Checked = true;
             }
 
-            RegistryKey rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+            RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
             this.sysStartUp.Checked = !((rk.GetValue("AlarmClock") == null));
             rk.Close();
             this._loaded = true;

@@ -1,13 +1,12 @@
 #!/usr/bin/env bash
 # Stand-in for what a Windows machine provides to AlarmClock: backslash paths (MONO_IOMAP=all) and
-# the HKLM key SOFTWARE\Microsoft\Windows\CurrentVersion\Run, kept by Mono's registry under
-# MONO_REGISTRY_PATH (outside the source tree). With no arguments it builds the exe when missing and
-# runs it with mono; with arguments it runs them (the tests) under the same host setup.
+# the user's key HKCU\SOFTWARE\Microsoft\Windows\CurrentVersion\Run, kept by Mono's registry in
+# ~/.mono/registry. With no arguments it builds the exe when missing and runs it with mono; with
+# arguments it runs them (the tests) under the same host setup.
 set -e
 here="$(cd "$(dirname "$0")/.." && pwd)"
 export MONO_IOMAP=all
-export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$HOME/.alarmclock-registry}"
-mkdir -p "$MONO_REGISTRY_PATH/LocalMachine/software/microsoft/windows/currentversion/run"
+mkdir -p "$HOME/.mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"
 if [ $# -gt 0 ]; then
   exec "$@"
 fi

@@ -215,7 +215,7 @@ namespace AlarmClockTests
 
         private static RegistryKey RunKey()
         {
-            return Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+            return Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
         }
 
         private AlarmClock.AlarmClock Start()

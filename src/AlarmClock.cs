@@ -644,7 +644,7 @@ namespace AlarmClock
                 }
                 else
                 {
-                    rk.SetValue("AlarmClock", Application.ExecutablePath.ToString());
+                    rk.SetValue("AlarmClock", Application.ExecutablePath);
                 }
                 rk.Close();
 
